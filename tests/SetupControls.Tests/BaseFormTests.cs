@@ -7,32 +7,32 @@ using Xunit;
 
 namespace Brivato.Erp.AIO7CefSetup.Tests
 {
-    public class BaseFormTests
+    internal class TestForm : BaseForm
     {
-        private class TestForm : BaseForm
+        public bool SettingClicked;
+
+        // Load without a native window: under Xvfb no window manager carries out a minimize or
+        // maximize, so only an unshown form keeps the state that BaseForm sets.
+        public void RaiseLoad()
         {
-            public bool SettingClicked;
-
-            // Load without a native window: under Xvfb no window manager carries out a minimize or
-            // maximize, so only an unshown form keeps the state that BaseForm sets.
-            public void RaiseLoad()
-            {
-                OnLoad(EventArgs.Empty);
-            }
-
-            public Message Send(int msg, IntPtr wParam, IntPtr lParam)
-            {
-                Message m = Message.Create(IntPtr.Zero, msg, wParam, lParam);
-                WndProc(ref m);
-                return m;
-            }
-
-            protected override void BtnSettingClick(object sender, EventArgs e)
-            {
-                SettingClicked = true;
-            }
+            OnLoad(EventArgs.Empty);
         }
 
+        public Message Send(int msg, IntPtr wParam, IntPtr lParam)
+        {
+            Message m = Message.Create(IntPtr.Zero, msg, wParam, lParam);
+            WndProc(ref m);
+            return m;
+        }
+
+        protected override void BtnSettingClick(object sender, EventArgs e)
+        {
+            SettingClicked = true;
+        }
+    }
+
+    public class BaseFormTests
+    {
         private static TestForm Shown()
         {
             TestForm form = new TestForm { StartPosition = FormStartPosition.Manual, Location = new Point(100, 100) };

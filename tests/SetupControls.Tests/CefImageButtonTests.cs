@@ -8,14 +8,6 @@ namespace Brivato.Erp.AIO7CefSetup.Tests
 {
     public class CefImageButtonTests
     {
-        private class TestForm : BaseForm
-        {
-            public void RaiseLoad()
-            {
-                OnLoad(EventArgs.Empty);
-            }
-        }
-
         [Fact]
         public void CloseButtonSwapsImagesWithTheMouse()
         {

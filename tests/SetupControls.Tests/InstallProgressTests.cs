@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Threading;
@@ -10,7 +11,7 @@ namespace Brivato.Erp.AIO7CefSetup.Tests
     {
         private static readonly int Track = Color.FromArgb(220, 225, 230).ToArgb();
 
-        private static void WithProgress(System.Action<InstallProgress, ProgressBarEx, Label> test)
+        private static void WithProgress(Action<InstallProgress, ProgressBarEx, Label> test)
         {
             using (Form host = new Form())
             {
