@@ -2,6 +2,7 @@ using Brivato.Erp.AIO7CefSetup.Properties;
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -218,7 +219,11 @@ namespace Brivato.Erp.AIO7CefSetup
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            e.Graphics.DrawPath(new Pen(Color.Gray, 1), PathHelper.SetPath(Point.Empty, Width, Height));
+            using (Pen pen = new Pen(Color.Gray, 1))
+            using (GraphicsPath path = PathHelper.SetPath(Point.Empty, Width, Height))
+            {
+                e.Graphics.DrawPath(pen, path);
+            }
         }
         #region "拉伸窗体需要使用"
         /// <summary>
@@ -288,10 +293,12 @@ namespace Brivato.Erp.AIO7CefSetup
             else
             {
                 Rectangle workingRect = Screen.GetWorkingArea(this);//正在使用的屏幕 工作区大小
+                // The system takes the position relative to the monitor and adds its offset itself.
+                Rectangle screenRect = Screen.GetBounds(this);
                 // Example: a working area at (0,0) of 1920x1040 with BorderWidth 2 gives position
                 // (-2,0) and size 1924x1042. The left, right and bottom 2-px borders fall just
                 // outside the working area.
-                mmi.maxPosition = new Point(workingRect.X - BorderWidth, workingRect.Y);
+                mmi.maxPosition = new Point(workingRect.X - screenRect.X - BorderWidth, workingRect.Y - screenRect.Y);
                 mmi.maxTrackSize = new Size(workingRect.Width + BorderWidth * 2, workingRect.Height + BorderWidth);
             }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 namespace Brivato.Erp.AIO7CefSetup
@@ -87,8 +88,9 @@ namespace Brivato.Erp.AIO7CefSetup
             if (HasBorder)
             {
                 using (Pen pen = new Pen(BorderColor, 1))
+                using (GraphicsPath path = PathHelper.SetPath(Point.Empty, Width, Height))
                 {
-                    e.Graphics.DrawPath(pen, PathHelper.SetPath(Point.Empty, Width, Height));
+                    e.Graphics.DrawPath(pen, path);
                 }
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 
 namespace Brivato.Erp.AIO7CefSetup
@@ -31,16 +32,22 @@ namespace Brivato.Erp.AIO7CefSetup
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
-            e.Graphics.DrawPath(new Pen(Color.FromArgb(204, 204, 204), 1), PathHelper.SetPath(Point.Empty, Width, Height));
+            using (Pen pen = new Pen(Color.FromArgb(204, 204, 204), 1))
+            using (GraphicsPath path = PathHelper.SetPath(Point.Empty, Width, Height))
+            {
+                e.Graphics.DrawPath(pen, path);
+            }
         }
         private void btnChange_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog openFileDialog = new FolderBrowserDialog();
-            // The dialog opens at the current text. Cancelling leaves the text unchanged.
-            openFileDialog.SelectedPath = txtPath.Text;
-            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            using (FolderBrowserDialog openFileDialog = new FolderBrowserDialog())
             {
-                txtPath.Text = openFileDialog.SelectedPath;
+                // The dialog opens at the current text. Cancelling leaves the text unchanged.
+                openFileDialog.SelectedPath = txtPath.Text;
+                if (openFileDialog.ShowDialog() == DialogResult.OK)
+                {
+                    txtPath.Text = openFileDialog.SelectedPath;
+                }
             }
         }
 

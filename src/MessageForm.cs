@@ -72,6 +72,10 @@ namespace Brivato.Erp.AIO7CefSetup
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                font.Dispose();
+            }
             base.Dispose(disposing);
         }
 

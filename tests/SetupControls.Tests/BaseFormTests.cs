@@ -138,8 +138,9 @@ namespace Brivato.Erp.AIO7CefSetup.Tests
             using (TestForm form = new TestForm())
             {
                 Rectangle work = Screen.GetWorkingArea(form);
+                Rectangle screen = Screen.GetBounds(form);
                 MINMAXINFO mmi = MinMax(form);
-                Assert.Equal(new Point(work.X - 2, work.Y), mmi.maxPosition);
+                Assert.Equal(new Point(work.X - screen.X - 2, work.Y - screen.Y), mmi.maxPosition);
                 Assert.Equal(new Size(work.Width + 4, work.Height + 2), mmi.maxTrackSize);
 
                 form.MaximumSize = new Size(600, 500);
