@@ -248,7 +248,7 @@ namespace Brivato.Erp.AIO7CefSetup
             switch (m.Msg)
             {
                 case (int)Win32Api.WM.NCHITTEST:
-                    ProcessMouseClickMessage(ref m);
+                    WmNcHitTest(ref m);
                     break;
                 case (int)Win32Api.WM.GETMINMAXINFO:
                     WmGetMinMaxInfo(ref m);
@@ -278,7 +278,7 @@ namespace Brivato.Erp.AIO7CefSetup
         /// <summary>
         /// 处理最大化空白问题
         /// </summary>
-        /// <param name="mmi"></param>
+        /// <param name="m"></param>
         private void WmGetMinMaxInfo(ref Message m)
         {
             // The struct is read from LParam, edited, and written back in place. fDeleteOld is
@@ -328,7 +328,7 @@ namespace Brivato.Erp.AIO7CefSetup
         /// </summary>
         /// <param name="m"></param>
         /// <returns></returns>
-        private bool ProcessMouseClickMessage(ref Message m)
+        private bool WmNcHitTest(ref Message m)
         {
             // The base result stays in place whenever the cursor is not inside a resize zone.
             base.WndProc(ref m);
@@ -340,18 +340,15 @@ namespace Brivato.Erp.AIO7CefSetup
                 {
                     return false;
                 }
-                int Right = this.Right;
                 // Only the primary screen's width is compared here, whichever screen the window is
                 // on.
-                Rectangle ScreeRectangle = Screen.PrimaryScreen.Bounds;
-                if (Right >= ScreeRectangle.Width)
+                if (Right >= Screen.PrimaryScreen.Bounds.Width)
                 {
                     return false;
                 }
 
-                var lParam = m.LParam;
                 // LParam carries screen coordinates, which are converted to client coordinates.
-                Point vPoint = new Point((int)Win32Api.LoWord(lParam), (int)Win32Api.HiWord(lParam));
+                Point vPoint = new Point(Win32Api.LoWord(m.LParam), Win32Api.HiWord(m.LParam));
                 vPoint = PointToClient(vPoint);
                 // Resize zones are BorderWidth + 10 = 12 px deep. For a 392x128 client: left X <=
                 // 12, right X >= 380, top Y <= 12, bottom Y >= 116. Corners are tested before
@@ -364,7 +361,7 @@ namespace Brivato.Erp.AIO7CefSetup
                     }
                     else if (vPoint.Y >= ClientSize.Height - (BorderWidth + 10))
                     {
-                        m.Result = (IntPtr)HitTest.HTBOTTOMLEFT; ;
+                        m.Result = (IntPtr)HitTest.HTBOTTOMLEFT;
                     }
                     else
                     {
@@ -392,7 +389,7 @@ namespace Brivato.Erp.AIO7CefSetup
                 }
                 else if (vPoint.Y >= ClientSize.Height - (BorderWidth + 10))
                 {
-                    m.Result = (IntPtr)HitTest.HTBOTTOM; ;
+                    m.Result = (IntPtr)HitTest.HTBOTTOM;
                 }
 
                 return true;
