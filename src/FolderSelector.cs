@@ -40,13 +40,13 @@ namespace Brivato.Erp.AIO7CefSetup
         }
         private void btnChange_Click(object sender, EventArgs e)
         {
-            using (FolderBrowserDialog openFileDialog = new FolderBrowserDialog())
+            using (FolderBrowserDialog folderDialog = new FolderBrowserDialog())
             {
                 // The dialog opens at the current text. Cancelling leaves the text unchanged.
-                openFileDialog.SelectedPath = txtPath.Text;
-                if (openFileDialog.ShowDialog() == DialogResult.OK)
+                folderDialog.SelectedPath = txtPath.Text;
+                if (folderDialog.ShowDialog() == DialogResult.OK)
                 {
-                    txtPath.Text = openFileDialog.SelectedPath;
+                    txtPath.Text = folderDialog.SelectedPath;
                 }
             }
         }
